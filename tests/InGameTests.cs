@@ -172,6 +172,10 @@ public class InGameTests : SceneTest {
 		Assert.Equal(1, Car().gearInput);
 		Run(1.1f);
 		Assert.Equal(0, Car().motorInput);
+		Run(4.4f);
+		Assert.Equal(1, Car().motorInput);
+		Run(6);
+		Assert.Equal(0, Car().motorInput);
 	}
 
 	[Fact]
