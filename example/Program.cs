@@ -8,7 +8,7 @@ using UnityEngine;
 
 static class Program {
 	static int Main (string[] args) {
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		if (args.Length == 0 || args[0] != "Menu" && args[0] != "InGame") {
 			Console.Error.WriteLine("usage: dotnet run --project example -- Menu|InGame [KEY=VALUE ...] < commands");
 			return 2;
