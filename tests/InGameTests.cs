@@ -142,6 +142,8 @@ public class InGameTests : SceneTest {
 		Assert.Equal(10, drawn.angle, 3);
 		Assert.Equal(Get<steeringWheel>("Wheel").pivot.x, drawn.rect.x + drawn.rect.width / 2);
 		Touch(0, TouchPhase.Ended, 1200, 300);
+		Assert.Equal(9, Wheel());
+		Run(0.15f);
 		Assert.Equal(0, Wheel());
 	}
 
@@ -166,10 +168,13 @@ public class InGameTests : SceneTest {
 		Host.Frame();
 		Assert.Equal(1, Car().brakeInput);
 		Assert.Equal(0, Car().motorInput);
+		Run(0.5f);
+		Assert.Equal(1, Count("Stopbyfront"));
 		Move("Obstacle", 40, 0);
-		Run(3);
+		Run(2.5f);
 		Assert.Equal(1, Car().motorInput);
 		Assert.Equal(1, Car().gearInput);
+		Assert.Equal(0, Car().brakeInput);
 		Run(1.1f);
 		Assert.Equal(0, Car().motorInput);
 		Run(4.4f);
@@ -186,10 +191,13 @@ public class InGameTests : SceneTest {
 		Host.Frame();
 		Assert.Equal(0, Car().brakeInput);
 		Assert.Equal(1, Count("Stopbyfront"));
+		Move("Obstacle", 40, 0);
+		Run(3);
 		foreach ((float x, float steer) in new[] { (-5f, 1f), (5f, -1f) }) {
 			Move("Obstacle", x, 56);
 			Host.Frame();
 			Assert.Equal(steer, Car().steerInput);
+			Run(0.25f);
 		}
 		Move("Obstacle", 40, 0);
 		Move("IfTurnRight", 0, 53);
@@ -197,5 +205,10 @@ public class InGameTests : SceneTest {
 		Assert.True(Get<JAIController>("AICar").takingTurn);
 		Assert.Equal(2, Car().steerInput);
 		Assert.Equal(1, Count("Stopbyfront"));
+		Move("IfTurnRight", -40, 0);
+		Run(2);
+		Assert.Equal(0, Car().steerInput);
+		Run(2.5f);
+		Assert.Equal(0, Car().motorInput);
 	}
 }

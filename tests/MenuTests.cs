@@ -17,8 +17,9 @@ public class MenuTests : SceneTest {
 
 	[Fact]
 	public void TitleTweensInThePromptOpensTheSelectionAndHomeGoesBack () {
-		Load("Menu");
+		Scenes.Load("Menu");
 		Run(1.2f);
+		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(1, Get<GUITexture>("Title").color.a);
 		Assert.Equal(0.18f, X("TapToPlay"));
 		Tap(PromptX, PromptY);

@@ -20,7 +20,9 @@ public abstract class SceneTest : IDisposable {
 
 	public void Dispose () { Console.SetOut(console); }
 
+	/// <summary>Loads the scene over a saved game at that level (not a first launch).</summary>
 	protected static void Load (string scene, int level = 0) {
+		PlayerPrefs.SetInt("OneTimePrefSet", 1);
 		PlayerPrefs.SetInt("Level", level);
 		Scenes.Load(scene);
 	}

@@ -22,7 +22,7 @@ public class ButtonMe : MonoBehaviour {
         for ( int i =0; i < Input.touchCount; i++ )
 {
 		Rect screenRect = transform.guiTexture.GetScreenRect();
-		if(screenRect.Contains(Input.GetTouch(i).position) && Input.GetMouseButton(i)){
+		if(screenRect.Contains(Input.GetTouch(i).position) && Input.GetTouch(i).phase != TouchPhase.Ended){
 			// Lerp(0,1,t) clamps t, so the value rises 0.1 per frame and stays within 0..1; ten
 			// held frames take it from 0 to 1.
 			leftButtonVal = Mathf.Lerp(0,1, leftButtonVal+0.1f);

@@ -91,11 +91,11 @@ public class steeringWheel : MonoBehaviour
 	}
 	
 	if(this.pressCount ==0) {
-		if(this.angle != 0){
-			this.angle = Mathf.Lerp(0,1, angle+1);
+		if(this.angle < 0){
+			this.angle = angle+1;
 		}
-		if(this.angle != 0){
-			this.angle = Mathf.Lerp(0,1, angle-1);
+		if(this.angle > 0){
+			this.angle = angle-1;
 		}
 		
 	}

@@ -20,6 +20,7 @@ public class JAIController : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator ApplyAccel()
 	{
+		m_Car.brakeInput = 0f;
 		m_Car.motorInput = 1f;
 		m_Car.gearInput = 1;
 		yield return new WaitForSeconds(1f);
@@ -38,6 +39,7 @@ public class JAIController : MonoBehaviour
 		// checks.
 		m_Car.steerInput = 2f;
 		yield return new WaitForSeconds(2);
+		m_Car.steerInput = 0f;
 		takingTurn = false;
 	}
 
@@ -73,6 +75,7 @@ public class JAIController : MonoBehaviour
 			}
 			if (!takingTurn)
 			{
+				this.hit = true;
 				// The 10-unit ray already hit, so this 3-unit cast brakes only for obstacles close
 				// ahead.
 				if (Physics.Raycast(rayO.transform.position, forward, 3f))
@@ -87,6 +90,9 @@ public class JAIController : MonoBehaviour
 				Debug.Log("Stopbyfront");
 				yield return new WaitForSeconds(3f);
 				m_Car.steerInput = 0f;
+				this.hit = false;
+				CancelInvoke();
+				StopAllCoroutines();
 				StartCoroutine(ApplyAccel());
 			}
 		}
@@ -96,8 +102,9 @@ public class JAIController : MonoBehaviour
 	{
 		Vector3 forward = rayO.transform.TransformDirection(Vector3.forward) * 10;
 		Debug.DrawRay(rayO.transform.position, forward, Color.green);
-		if (Physics.Raycast(rayO.transform.position, forward, 10f) && !takingTurn)
+		if (Physics.Raycast(rayO.transform.position, forward, 10f) && !takingTurn && !hit)
 		{
+			hit = true;
 			print("There is something in front of the object!");
 			if (Physics.Raycast(rayO.transform.position, forward, 3f))
 			{
@@ -110,6 +117,9 @@ public class JAIController : MonoBehaviour
 			m_Car.steerInput = 1f;
 			yield return new WaitForSeconds(0.25f);
 			m_Car.steerInput = 0f;
+			hit = false;
+			CancelInvoke();
+			StopAllCoroutines();
 			StartCoroutine(ApplyAccel());
 		}
 	}
@@ -118,8 +128,9 @@ public class JAIController : MonoBehaviour
 	{
 		Vector3 forward = rayO.transform.TransformDirection(Vector3.forward) * 10;
 		Debug.DrawRay(rayO.transform.position, forward, Color.green);
-		if (Physics.Raycast(rayO.transform.position, forward, 10f) && !takingTurn)
+		if (Physics.Raycast(rayO.transform.position, forward, 10f) && !takingTurn && !hit)
 		{
+			hit = true;
 			print("There is something in front of the object!");
 			if (Physics.Raycast(rayO.transform.position, forward, 3f))
 			{
@@ -130,17 +141,20 @@ public class JAIController : MonoBehaviour
 			m_Car.steerInput = -1f;
 			yield return new WaitForSeconds(0.25f);
 			m_Car.steerInput = 0f;
+			hit = false;
+			CancelInvoke();
+			StopAllCoroutines();
 			StartCoroutine(ApplyAccel());
 		}
 	}
 
 	/// <summary>
-	/// This starts all three ray checks every frame unless a turn is underway, so many copies of
-	/// each coroutine and their timed input changes can overlap.
+	/// This starts all three ray checks every frame unless a turn or a reaction to a hit is
+	/// underway; a reaction holds hit until it hands over to a new drive/coast cycle.
 	/// </summary>
 	public virtual void Update()
 	{
-		if (takingTurn)
+		if (takingTurn || hit)
 		{
 			return;
 		}

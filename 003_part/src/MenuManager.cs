@@ -80,7 +80,7 @@ public class MenuManager : MonoBehaviour {
 	void HandlePlayerPref(){
 	if(PlayerPrefs.GetInt("OneTimePrefSet")==0){
 			PlayerPrefs.SetInt("OneTimePrefSet",1);
-			PlayerPrefs.GetInt("Level",1);
+			PlayerPrefs.SetInt("Level",1);
 		}
 	}
 

@@ -19,6 +19,7 @@ namespace UnityEngine {
 			public IEnumerator steps;
 			public float at;
 			public int frame;
+			public bool invoke;
 		}
 		static readonly List<Routine> routines = new List<Routine>();
 		static int frame;
@@ -53,7 +54,7 @@ namespace UnityEngine {
 				if (b.started && b.gameObject.activeInHierarchy)
 					Call(b, "Update");
 			foreach (Routine r in routines.ToArray())
-				if (r.frame < frame && Time.time >= r.at - 0.0001f && r.owner.gameObject.activeInHierarchy)
+				if (routines.Contains(r) && r.frame < frame && Time.time >= r.at - 0.0001f && r.owner.gameObject.activeInHierarchy)
 					Step(r);
 			GUI.matrix = Matrix4x4.identity;
 			drawn.Clear();
@@ -82,8 +83,13 @@ namespace UnityEngine {
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
-		internal static void Run (MonoBehaviour owner, IEnumerator steps) {
-			Step(new Routine { owner = owner, steps = steps });
+		internal static void Run (MonoBehaviour owner, IEnumerator steps, bool invoke = false) {
+			Step(new Routine { owner = owner, steps = steps, invoke = invoke });
+		}
+
+		/// <summary>Ends the owner's waiting coroutines, or its pending Invokes.</summary>
+		internal static void Stop (MonoBehaviour owner, bool invokes) {
+			routines.RemoveAll(r => r.owner == owner && r.invoke == invokes);
 		}
 
 		static void Step (Routine r) {

@@ -90,7 +90,9 @@ namespace UnityEngine {
 		internal bool started;
 
 		public void StartCoroutine (IEnumerator routine) { Host.Run(this, routine); }
-		public void Invoke (string methodName, float time) { StartCoroutine(Later(methodName, time)); }
+		public void Invoke (string methodName, float time) { Host.Run(this, Later(methodName, time), true); }
+		public void StopAllCoroutines () { Host.Stop(this, false); }
+		public void CancelInvoke () { Host.Stop(this, true); }
 		public static void print (object message) { Debug.Log(message); }
 
 		IEnumerator Later (string methodName, float time) {
