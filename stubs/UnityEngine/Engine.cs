@@ -22,11 +22,6 @@ namespace UnityEngine {
 		public static int touchCount { get { return held.Count; } }
 		public static Touch GetTouch (int index) { return held[index]; }
 		public static bool GetMouseButtonDown (int button) { return button == 0 && mouseDown; }
-
-		/// <summary>Touch i also presses mouse button i while it is down, as the engine simulates the mouse.</summary>
-		public static bool GetMouseButton (int button) {
-			return button == 0 && mouseDown || button < held.Count && held[button].phase != TouchPhase.Ended;
-		}
 	}
 
 	public static class Screen {
