@@ -62,10 +62,10 @@ public class JAIController : MonoBehaviour
 		// argument.
 		Vector3 forward = rayO.transform.TransformDirection(Vector3.forward) * 10;
 		Debug.DrawRay(rayO.transform.position, forward, Color.green);
-		RaycastHit hit = default(RaycastHit);
-		if (Physics.Raycast(rayO.transform.position, forward, out hit, 10f))
+		RaycastHit rayHit;
+		if (Physics.Raycast(rayO.transform.position, forward, out rayHit, 10f))
 		{
-			if (hit.transform.name == "IfTurnRight")
+			if (rayHit.transform.name == "IfTurnRight")
 			{
 				Debug.Log("Maing Turns");
 				// This is set before TakeTurn runs so the !takingTurn check below skips the front
@@ -75,7 +75,7 @@ public class JAIController : MonoBehaviour
 			}
 			if (!takingTurn)
 			{
-				this.hit = true;
+				hit = true;
 				// The 10-unit ray already hit, so this 3-unit cast brakes only for obstacles close
 				// ahead.
 				if (Physics.Raycast(rayO.transform.position, forward, 3f))
@@ -90,7 +90,7 @@ public class JAIController : MonoBehaviour
 				Debug.Log("Stopbyfront");
 				yield return new WaitForSeconds(3f);
 				m_Car.steerInput = 0f;
-				this.hit = false;
+				hit = false;
 				CancelInvoke();
 				StopAllCoroutines();
 				StartCoroutine(ApplyAccel());

@@ -414,9 +414,9 @@ public class MenuManager : MonoBehaviour {
 	/// Sizes a GUITexture from its pixel size in the 1280x800 design layout to the real screen. For
 	/// example, 253x65 on a 1920x1080 screen gives 1920*253/1280 = 379.5 by 1080*65/800 = 87.75.
 	/// </summary>
-	void GuiTextureSizer (GUITexture guitextureName, float textureWidth, float textureHeight) 			
+	void GuiTextureSizer (GUITexture guiTexture, float textureWidth, float textureHeight) 			
 	{			
-			guitextureName.pixelInset= new Rect( 
+			guiTexture.pixelInset= new Rect( 
 			0,0,
 			Screen.width * (textureWidth / buildTexPageWidth), 
 			Screen.height * (textureHeight / buildTexPageHeight));		

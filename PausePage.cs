@@ -95,8 +95,8 @@ public class PausePage : MonoBehaviour {
 			}
 	}
 	
-	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight){
+	void GuiTextureSizer(GUITexture guiTexture, float textureWidth, float textureHeight){
 		// Scales design pixels to the screen. On 1920x1080, 253x65 becomes 379.5x87.75.
-		guitextureName.pixelInset = new Rect(0, 0, Screen.width*(textureWidth/buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight));
+		guiTexture.pixelInset = new Rect(0, 0, Screen.width*(textureWidth/buildTexPageWidth), Screen.height*(textureHeight/buildTexPageHeight));
 	}
 }

@@ -18,41 +18,41 @@ public class TransportHandler : MonoBehaviour {
 	
 	void ActiveItems(){
 		// Level defaults to 0 when unset. Items needs at least 27 entries.
-		int uIndex = PlayerPrefs.GetInt("Level");
-		int aIndex = uIndex;
+		int level = PlayerPrefs.GetInt("Level");
+		int itemIndex = level;
 		switch (TypeV)
 		{
 			
 		case "mini" :
-			if(uIndex <12){
-				Items[uIndex].SetActive(true);
+			if(level <12){
+				Items[level].SetActive(true);
 			}
 			else {
 				// Integer Random.Range excludes the maximum, so this picks 1 to 10.
-				aIndex = Random.Range(1,11);
-				Items[aIndex].SetActive(true);
+				itemIndex = Random.Range(1,11);
+				Items[itemIndex].SetActive(true);
 			}
 			
 			break;
 			
 		case "bigTruck":
-			if(uIndex >11 && uIndex < 20){
-				Items[uIndex].SetActive(true);
+			if(level >11 && level < 20){
+				Items[level].SetActive(true);
 			}
 			else {
-				aIndex = Random.Range(12,19);
-				Items[aIndex].SetActive(true);
+				itemIndex = Random.Range(12,19);
+				Items[itemIndex].SetActive(true);
 			}
 			
 			break;
 			
 		case "bigTruck2":
-			if(uIndex >19 && uIndex < 27){
-				Items[uIndex].SetActive(true);
+			if(level >19 && level < 27){
+				Items[level].SetActive(true);
 			}
 			else {
-				aIndex = Random.Range(20,26);
-				Items[aIndex].SetActive(true);
+				itemIndex = Random.Range(20,26);
+				Items[itemIndex].SetActive(true);
 			}
 			
 			break;
@@ -62,6 +62,6 @@ public class TransportHandler : MonoBehaviour {
 			break;
 		}
 		// For an unknown TypeV, this is the level itself.
-		GameManager.destPointNo = aIndex;
+		GameManager.destPointNo = itemIndex;
 	}
 }
