@@ -62,7 +62,7 @@ public class InGameTests : SceneTest {
 		Load("InGame", 5);
 		Host.Frame();
 		Assert.True(Named("Item5").activeSelf);
-		Assert.Single(Get<TransportHandler>("Transport").Items.Where(i => i.activeSelf));
+		Assert.Single(Get<TransportHandler>("Transport").Items, i => i.activeSelf);
 		Assert.Equal(5, GameManager.destPointNo);
 	}
 
