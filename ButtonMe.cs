@@ -38,12 +38,12 @@ public class ButtonMe : MonoBehaviour {
 			if(isRandD == "D")
 				CarM.reverseVal = 1;
 			if(accelClip)
-				accelClip.pitch = Mathf.Clamp(1, 1.5f, 1f);
+				accelClip.pitch = 1.5f;
 		}
 		else if(currentClick == i){
 			isPress = false;
 			if(accelClip && accelClip.pitch != 1)
-				accelClip.pitch = Mathf.Clamp(1, 1f, 1.5f);
+				accelClip.pitch = 1f;
 		}
 		}
 		// Falls 0.1 per frame only while released, and Lerp stops it at 0.

@@ -22,8 +22,8 @@ public class MenuManager : MonoBehaviour {
 	void Start () {
 	// This runs before CheckSpecialLock and the lock checks, which read the saved prefs.
 	HandlePlayerPref();
-		GuiTextureSizer(bg,1280,800);
-		GuiTextureSizer(panelGui,1280,132);
+		GuiTextureSizer(bg,buildTexPageWidth,buildTexPageHeight);
+		GuiTextureSizer(panelGui,buildTexPageWidth,132);
 		GuiTextureSizer(titleGui,534,147);
 		GuiTextureSizer(tapToPlayGui,426,65);
 		// Buttons and trucks are sized here, before any tween can move them into view.
