@@ -50,7 +50,4 @@ public class ButtonMe : MonoBehaviour {
 		if(isPress == false && leftButtonVal > 0)
 			leftButtonVal = Mathf.Lerp(0, 1, leftButtonVal-0.1f);
     }
-
-	public virtual void Main () {
-	}
 }

@@ -162,8 +162,4 @@ public class JAIController : MonoBehaviour
 		StartCoroutine(CheckRay2(rayObj2));
 		StartCoroutine(CheckRay3(rayObj3));
 	}
-
-	public virtual void Main()
-	{
-	}
 }

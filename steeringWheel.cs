@@ -92,10 +92,10 @@ public class steeringWheel : MonoBehaviour
 	
 	if(this.pressCount ==0) {
 		if(this.angle < 0){
-			this.angle = angle+1;
+			this.angle += 1;
 		}
 		if(this.angle > 0){
-			this.angle = angle-1;
+			this.angle -= 1;
 		}
 		
 	}
